@@ -14,7 +14,7 @@ namespace BrowserTools
             }
 
             // The handle is parsed as a decimal 32-bit number, and non-numeric text throws here.
-            IntPtr window_handle = (IntPtr)(System.IntPtr)Convert.ToInt32(args[0]);
+            IntPtr window_handle = (IntPtr)Convert.ToInt32(args[0]);
 
             var wi = Utils.GetWindowInfo(window_handle);
 
