@@ -28,7 +28,7 @@ namespace BrowserTools
         public Rect rcClient;
         public UInt32 dwStyle;
         public UInt32 dwExStyle;
-        public UInt32 dwOtherStuff;
+        public UInt32 dwWindowStatus;
         public UInt32 cxWindowBorders;
         public UInt32 cyWindowBorders;
         /// <summary>
