@@ -9,7 +9,7 @@ namespace BrowserTools
     public class Utils
     {
         // class used to call win32 user32.dll 
-        private class AWin32User32
+        private class Win32User32
         {
             // Retrieves information about the given window.
             [return: MarshalAs(UnmanagedType.Bool)]
@@ -29,7 +29,7 @@ namespace BrowserTools
 
             // A false result means no information was returned, which is treated as a missing
             // window.
-            if (!AWin32User32.GetWindowInfo(window_handle, out wi))
+            if (!Win32User32.GetWindowInfo(window_handle, out wi))
             {
                 System.Console.Error.Write("Window cannot be found");
                 // The process ends here, so callers only ever receive filled-in window
